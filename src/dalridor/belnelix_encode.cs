@@ -72,7 +72,7 @@ namespace dalridor
 
         public static Boolean IsChineseLetter(string input)
         {
-            return true;
+            return input != null && System.Text.RegularExpressions.Regex.IsMatch(input, @"^[\u4e00-\u9fa5]+\z");
         }
 
         public static byte[] UTF8ToUnicode(byte[] utf8, Int32 utf8len)
