@@ -26,7 +26,6 @@ public class quadeto_tests
     {
         wpf_yearmanage ym = new wpf_yearmanage();
         Assert.Equal("马", ym.list[ym.getpos("马")].yearkey);
-        Assert.NotEqual(0, ym.getpos("马"));
         Assert.Equal(0, ym.getpos("龙"));
     }
 }

@@ -24,9 +24,8 @@ namespace dalridor
                 }
                 return true;
             }
-            catch (Exception ex)
+            catch
             {
-                Console.WriteLine("下载出错：{0}", ex.Message);
                 return false;
             }
         }
