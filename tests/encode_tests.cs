@@ -9,6 +9,9 @@ public class encode_tests
     {
         byte[] ret = belnelix_encode.ToChangeCode(Encoding.ASCII.GetBytes("&#20013;&#x6587;&#20013a&#x6587z&#;"));
         Assert.Equal("中文中a文z&#;", Encoding.UTF8.GetString(ret));
+        Assert.Equal("a&", Encoding.UTF8.GetString(belnelix_encode.ToChangeCode(Encoding.ASCII.GetBytes("a&"))));
+        Assert.Equal("a&#", Encoding.UTF8.GetString(belnelix_encode.ToChangeCode(Encoding.ASCII.GetBytes("a&#"))));
+        Assert.Equal("&#xzz;b", Encoding.UTF8.GetString(belnelix_encode.ToChangeCode(Encoding.ASCII.GetBytes("&#xzz;b"))));
     }
 
     [Fact]
@@ -18,6 +21,8 @@ public class encode_tests
         byte[] gbk = { 0xD6, 0xD0, 0xCE, 0xC4 };
         Assert.Equal(1UL, belnelix_encode.IsUTF8(utf8, utf8.Length));
         Assert.Equal(0UL, belnelix_encode.IsUTF8(gbk, gbk.Length));
+        Assert.Equal(0UL, belnelix_encode.IsUTF8(new byte[] { 0x61, 0x80 }, 2));
+        Assert.Equal(0UL, belnelix_encode.IsUTF8(new byte[] { 0xF8, 0x61 }, 2));
     }
 
     [Fact]

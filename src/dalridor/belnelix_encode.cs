@@ -52,7 +52,7 @@ namespace dalridor
                         else return 0;
                     }
                     else
-                        i++;
+                        return 0;
                 }
                 return 1;
             }
@@ -139,7 +139,7 @@ namespace dalridor
                 {
                     for (Int32 i = 0; i < len; i++)
                     {
-                        if (sup[i] == 38 && sup[i + 1] == 35)
+                        if (sup[i] == 38 && i + 2 < len && sup[i + 1] == 35)
                         {
                             Array.Clear(numbys, 0, numbys.Length);
                             nuc = 0;
@@ -185,6 +185,9 @@ namespace dalridor
                                 catch (Exception ex)
                                 {
                                     Console.WriteLine("编码函数中的Convert.ToInt32 出错：{0}", ex);
+                                    rets[retc] = sup[i];
+                                    retc++;
+                                    continue;
                                 }
                                 i = replen;
                                 res[0] = (char)num;
