@@ -126,7 +126,6 @@ namespace dalridor
                 Int32 len = sup.Length;
                 byte[] numbys = new byte[100];          //实际上存储的数字
                 Int32 nuc = 0;                      //数字的计数变量
-                byte[] hexes = { 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 65, 66, 67, 68, 69, 70 };
                 Char[] res = new char[1];
 
                 byte[] rets = new byte[len];        //存储结果的数组
@@ -139,13 +138,13 @@ namespace dalridor
                 {
                     for (Int32 i = 0; i < len; i++)
                     {
-                        if (sup[i] == 38 && i + 2 < len && sup[i + 1] == 35)
+                        if (sup[i] == '&' && i + 2 < len && sup[i + 1] == '#')
                         {
                             Array.Clear(numbys, 0, numbys.Length);
                             nuc = 0;
 
                             Int32 numb;
-                            if (sup[i + 2] == 120 || sup[i + 2] == 88)
+                            if (sup[i + 2] == 'x' || sup[i + 2] == 'X')
                                 numb = i + 3;
                             else
                                 numb = i + 2;
@@ -153,18 +152,18 @@ namespace dalridor
                             {
                                 if (j == len - 1)
                                     replen = j;
-                                if (sup[i + 2] != 120 && sup[i + 2] != 88 && (sup[j] > 57 || sup[j] < 48))
+                                if (sup[i + 2] != 'x' && sup[i + 2] != 'X' && (sup[j] > '9' || sup[j] < '0'))
                                 {
-                                    if (sup[j] == 59)
+                                    if (sup[j] == ';')
                                         replen = j;
                                     else
                                         replen = j - 1;
                                     break;
                                 }
-                                if ((sup[i + 2] == 120 || sup[i + 2] == 88) && (sup[j] == 59 || nuc == 4))
+                                if ((sup[i + 2] == 'x' || sup[i + 2] == 'X') && (sup[j] == ';' || nuc == 4))
                                 {
                                     replen = j;
-                                    if (nuc == 4 && sup[j] != 59)
+                                    if (nuc == 4 && sup[j] != ';')
                                         replen = j - 1;
                                     break;
                                 }
@@ -177,7 +176,7 @@ namespace dalridor
                                 Int32 num = 0;
                                 try
                                 {
-                                    if (sup[i + 2] == 120 || sup[i + 2] == 88)
+                                    if (sup[i + 2] == 'x' || sup[i + 2] == 'X')
                                         num = Convert.ToInt32(strnum, 16);
                                     else
                                         num = Convert.ToInt32(strnum);
